@@ -151,7 +151,7 @@ public class Game
         var player = Get<KretnjaPlayera>();
         var open = objects.Where(o => o.GetComponent<SkriptaVrata>()?.Slika.sprite != null).Select(o => o.name);
         return $"Level: {player.transform.position} turned {player.transform.eulerAngles.y} {player.Player.velocity} hoda {player.animator.parameters.GetValueOrDefault("hoda")} " +
-            $"camera {Get<Camera>().transform.position.x} {player.Menadzer.TextZivota.text} crystals {player.Menadzer.BrojKristala} open [{string.Join(" ", open)}] " +
+            $"camera {Get<Camera>().transform.position.x} lives {player.Menadzer.TextZivota.text} crystals {player.Menadzer.BrojKristala} open [{string.Join(" ", open)}] " +
             $"played jump {player.jump.plays} crystal {player.collectKristal.plays}";
     }
 
