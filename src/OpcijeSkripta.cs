@@ -35,8 +35,7 @@ public class OpcijeSkripta : MonoBehaviour
     {
         // Sets the quality dropdown to the active level. Its options must follow the same order as
         // the quality levels.
-        int izabranaRezolucija = (int)QualitySettings.GetQualityLevel();
-        dropdownKvalitet.value = izabranaRezolucija;
+        dropdownKvalitet.value = QualitySettings.GetQualityLevel();
 
         int trenutnaRezolucijaIndex = 0; 
         // Screen.resolutions is stored so dropdown indexes map back to actual sizes.
