@@ -20,9 +20,9 @@ public class OpcijeSkripta : MonoBehaviour
     /// The index comes from the dropdown and matches the rezolucije array filled in
     /// postaviRezolucije. The current fullscreen mode is kept.
     /// </summary>
-    public void PostaviRezoulciju(int onostojestiglo)
+    public void PostaviRezoulciju(int indexKojiStigo)
     {
-        Resolution rezolucija = rezolucije[onostojestiglo];
+        Resolution rezolucija = rezolucije[indexKojiStigo];
         Screen.SetResolution(rezolucija.width,rezolucija.height,Screen.fullScreen);
     }
 
