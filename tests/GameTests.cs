@@ -1,8 +1,8 @@
-// One test a job of ../shared/JOBS.md, in one class: the engine's state is static.
+// One test for each thing the game does, in one class: the engine's state is static.
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
     static (Game, KretnjaPlayera) Level()
     {
